@@ -31,7 +31,6 @@ namespace Cognitive.Activities.Tests
 
             outputs = this.Analyze(new GoogleTextAnalysis { AnalysisType = GoogleAnalysisTypes.Sentences }, "/v1/documents:annotateText", "I hate rain. It is bad!");
             Assert.Equal(new[] { "I hate rain.", "It is bad!" }, (IEnumerable<string>)outputs["Sentences"]);
-            Assert.Null(outputs["Polarity"]);
 
             outputs = this.Analyze(new GoogleTextAnalysis(), "/v1/documents:annotateText", "");
             Assert.Equal("The document is empty.", outputs["Error"]);

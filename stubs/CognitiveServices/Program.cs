@@ -119,11 +119,10 @@ namespace CognitiveServices
             {
                 return error;
             }
-            var feelings = TextRules.Feelings(text);
-            var all = Math.Max(TextRules.Magnitude(text), 1);
-            var tones = new[] { ("joy", feelings.Joy), ("sadness", feelings.Sadness), ("anger", feelings.Anger) }
+            var emotions = TextRules.Emotions(text);
+            var tones = new[] { ("joy", emotions.Joy), ("sadness", emotions.Sadness), ("anger", emotions.Anger) }
                 .Where(t => t.Item2 > 0)
-                .Select(t => new { score = t.Item2 / (double)all, tone_id = t.Item1, tone_name = char.ToUpper(t.Item1[0]) + t.Item1.Substring(1) });
+                .Select(t => new { score = t.Item2, tone_id = t.Item1, tone_name = char.ToUpper(t.Item1[0]) + t.Item1.Substring(1) });
             request.HttpContext.Response.Headers.ContentLanguage = TextRules.Language(text);
             return Results.Json(new { document_tone = new { tones } });
         }
@@ -139,8 +138,7 @@ namespace CognitiveServices
             var keywords = TextRules.Keywords(text);
             var names = TextRules.Names(text);
             var score = TextRules.Score(text);
-            var feelings = TextRules.Feelings(text);
-            var all = Math.Max(TextRules.Magnitude(text), 1);
+            var emotions = TextRules.Emotions(text);
             var answer = new Dictionary<string, object> { ["language"] = TextRules.Language(text) };
             foreach (var feature in body.GetProperty("features").EnumerateObject().Select(f => f.Name))
             {
@@ -148,7 +146,7 @@ namespace CognitiveServices
                 {
                     "categories" => keywords.Take(1).Select(k => new { label = "/" + k.Word, score = k.Relevance }),
                     "concepts" => names.Select(n => new { text = n, relevance = 1.0 }),
-                    "emotion" => new { document = new { emotion = new { joy = feelings.Joy / (double)all, sadness = feelings.Sadness / (double)all, anger = feelings.Anger / (double)all } } },
+                    "emotion" => new { document = new { emotion = new { joy = emotions.Joy, sadness = emotions.Sadness, anger = emotions.Anger } } },
                     "entities" => names.Select(n => new { type = "Misc", text = n, relevance = 1.0 }),
                     "keywords" => keywords.Select(k => new { text = k.Word, relevance = k.Relevance }),
                     "sentiment" => new { document = new { score, label = TextRules.Label(score) } },

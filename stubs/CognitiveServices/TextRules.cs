@@ -72,7 +72,7 @@ namespace CognitiveServices
         /// <summary>
         /// Counts of the words for joy, sadness and anger; the last two are the negative words.
         /// </summary>
-        public static (int Joy, int Sadness, int Anger) Feelings(string text)
+        private static (int Joy, int Sadness, int Anger) Feelings(string text)
         {
             var words = Lower(text);
             return (words.Count(Positive.Contains), words.Count(Sad.Contains), words.Count(Angry.Contains));
@@ -86,6 +86,16 @@ namespace CognitiveServices
             var feelings = Feelings(text);
             var all = Magnitude(text);
             return all == 0 ? 0 : (feelings.Joy - feelings.Sadness - feelings.Anger) / (double)all;
+        }
+
+        /// <summary>
+        /// Each feeling's share of the positive and negative words, 0 when the text has none.
+        /// </summary>
+        public static (double Joy, double Sadness, double Anger) Emotions(string text)
+        {
+            var feelings = Feelings(text);
+            var all = (double)Math.Max(Magnitude(text), 1);
+            return (feelings.Joy / all, feelings.Sadness / all, feelings.Anger / all);
         }
 
         public static int Magnitude(string text)

@@ -15,6 +15,9 @@ namespace System.Activities
             this.CacheMetadata(metadata);
         }
 
+        /// <summary>
+        /// Runs the activity once; the invoker's one context serves both kinds of activity.
+        /// </summary>
         internal abstract void Run(AsyncCodeActivityContext context, TimeSpan timeout);
     }
 

@@ -45,6 +45,14 @@ namespace System.Activities
 
     public sealed class OutArgument<T> : Argument
     {
+        /// <summary>
+        /// An output the activity never sets reads as default(T).
+        /// </summary>
+        public OutArgument()
+        {
+            this.Value = default(T);
+        }
+
         public void Set(ActivityContext context, T value)
         {
             base.Set(context, value);

@@ -16,12 +16,8 @@ namespace System.Activities
 
         public static IDictionary<string, object> Invoke(Activity activity, IDictionary<string, object> inputs, TimeSpan timeout)
         {
-            // A property hidden with "new" is listed once, as the most derived class declares it.
-            var arguments = activity.GetType().GetProperties()
-                .Where(p => typeof(Argument).IsAssignableFrom(p.PropertyType))
-                .GroupBy(p => p.Name)
-                .Select(g => g.OrderByDescending(p => Depth(p.DeclaringType)).First())
-                .ToList();
+            // Reflection lists a property hidden with "new" once, as the most derived class declares it.
+            var arguments = activity.GetType().GetProperties().Where(p => typeof(Argument).IsAssignableFrom(p.PropertyType)).ToList();
 
             foreach (var property in arguments)
             {
@@ -58,11 +54,6 @@ namespace System.Activities
 
             return arguments.Where(p => p.PropertyType.GetGenericTypeDefinition() == typeof(OutArgument<>))
                 .ToDictionary(p => p.Name, p => ((Argument)p.GetValue(activity)).Get(context));
-        }
-
-        private static int Depth(Type type)
-        {
-            return type.BaseType == null ? 0 : 1 + Depth(type.BaseType);
         }
     }
 }
