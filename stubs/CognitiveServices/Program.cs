@@ -201,7 +201,7 @@ namespace CognitiveServices
                     {
                         subject = string.Join(" ", tokens.Take(verb)),
                         relation = tokens[verb],
-                        @object = string.Join(" ", tokens.Skip(verb + 1).Where((t, i) => char.IsLetterOrDigit(t[0])))
+                        @object = string.Join(" ", tokens.Skip(verb + 1).Where(t => char.IsLetterOrDigit(t[0])))
                     }
                 });
                 return answer;

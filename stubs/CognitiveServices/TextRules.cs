@@ -84,7 +84,7 @@ namespace CognitiveServices
         public static double Score(string text)
         {
             var feelings = Feelings(text);
-            var all = Magnitude(text);
+            var all = feelings.Joy + feelings.Sadness + feelings.Anger;
             return all == 0 ? 0 : (feelings.Joy - feelings.Sadness - feelings.Anger) / (double)all;
         }
 
@@ -94,7 +94,7 @@ namespace CognitiveServices
         public static (double Joy, double Sadness, double Anger) Emotions(string text)
         {
             var feelings = Feelings(text);
-            var all = (double)Math.Max(Magnitude(text), 1);
+            var all = (double)Math.Max(feelings.Joy + feelings.Sadness + feelings.Anger, 1);
             return (feelings.Joy / all, feelings.Sadness / all, feelings.Anger / all);
         }
 
