@@ -17,18 +17,18 @@ namespace UiPath.Cognitive.Activities
 
         protected sealed override IAsyncResult BeginExecute(AsyncCodeActivityContext context, AsyncCallback callback, object state)
         {
-            var cancelToken = new CancellationTokenSource();
+            var cancelTokenSource = new CancellationTokenSource();
             // The token source is kept in UserState so that Cancel can reach it later for this
             // activity instance.
-            context.UserState = cancelToken;
+            context.UserState = cancelTokenSource;
 
-            var task = this.ExecuteAsyncWithResult(context, cancelToken.Token);
+            var task = this.ExecuteAsyncWithResult(context, cancelTokenSource.Token);
 
             var taskCompleteSource = new TaskCompletionSource<T>(state);
 
             // EndExecute expects the returned IAsyncResult to be a Task<T>, so the work task is
             // relayed into a TaskCompletionSource carrying the runtime's state object.
-            task.Unwrap(taskCompleteSource, callback, cancelToken);
+            task.Unwrap(taskCompleteSource, callback, cancelTokenSource);
 
             return taskCompleteSource.Task;
         }

@@ -31,9 +31,9 @@ namespace UiPath.Cognitive.Activities.Text.Analysis
         {
             base.CacheMetadata(metadata);
 
-            var T = ComponentsType.GetType();
+            var type = ComponentsType.GetType();
             // An enum value of zero is treated as "not selected" and fails design-time validation.
-            if (T.IsEnum && ComponentsType.GetHashCode() == 0)
+            if (type.IsEnum && ComponentsType.GetHashCode() == 0)
             {
                 metadata.AddValidationError(Resources.ComponentsValidationError);
             }
@@ -121,8 +121,8 @@ namespace UiPath.Cognitive.Activities.Text.Analysis
         protected override void Execute(CodeActivityContext context)
         {
             var sentence = Sentence.Get(context) ?? throw new ArgumentNullException(nameof(StanfordCoreNlpSentence));
-            var scentiment = sentence.GetSentenceSentiment();
-            Sentiment.Set(context, scentiment);
+            var sentiment = sentence.GetSentenceSentiment();
+            Sentiment.Set(context, sentiment);
         }
     }
 

@@ -61,12 +61,12 @@ namespace UiPath.Cognitive.Activities.Text.Analysis
             System.Threading.CancellationToken cancellationToken)
         {
             var text = Text.Get(context);
-            var apikey = Key.Get(context);
+            var apiKey = Key.Get(context);
             var serviceUrl = ServiceUrl.Get(context);
             // Common fields are set after GetOptions, so they override anything a subclass put in
             // the same fields.
             var options = GetOptions(context);
-            options.Key = apikey;
+            options.Key = apiKey;
             // The enum is stored boxed; for a non-enum T the "as" cast gives null.
             options.AnalysisType = AnalysisType as System.Enum;
             options.CancelToken = cancellationToken;
