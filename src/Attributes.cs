@@ -1,6 +1,4 @@
 using System.ComponentModel;
-using System.Resources;
-using UiPath.Cognitive.Activities.Properties;
 
 namespace UiPath.Cognitive.Activities
 {

@@ -1,5 +1,3 @@
-using System.Activities;
-
 namespace UiPath.Cognitive.Activities.Text.Analysis
 {
     /// <summary>

@@ -1,13 +1,12 @@
-using UiPath.Cognitive.Activities.Properties;
 using UiPath.Cognitive.Text.Analysis;
 
 namespace UiPath.Cognitive.Activities.Text.Analysis
 {
+    /// <summary>
+    /// Needs no extra options; key, text and analysis type come from the base class.
+    /// </summary>
     public class IbmWatsonTextAnalysis : TextAnalysisActivity<IbmWatsonAnalysisTypes>
     {
-        /// <summary>
-        /// Needs no extra options; key, text and analysis type come from the base class.
-        /// </summary>
         protected override Engine Engine => Engine.IbmWatson;
         
         public IbmWatsonTextAnalysis()

@@ -49,9 +49,8 @@ namespace UiPath.Cognitive.Activities.Text.Analysis
         protected override void Execute(CodeActivityContext context)
         {
             var sentence = Sentence.Get(context) ?? throw new ArgumentNullException(nameof(StanfordCoreNlpSentence));
-            var type = ComponentsType;
 
-            var components = GetComponentsFromSentence(sentence, type);
+            var components = GetComponentsFromSentence(sentence, ComponentsType);
 
             Components.Set(context, components);
         }

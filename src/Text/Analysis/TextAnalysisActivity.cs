@@ -72,7 +72,6 @@ namespace UiPath.Cognitive.Activities.Text.Analysis
             options.CancelToken = cancellationToken;
             options.BaseServiceUrl = serviceUrl;
 
-            // do the work
             return System.Threading.Tasks.Task.Run(() =>
             {
                 // Analyze is synchronous, so it runs on the thread pool; cancellation reaches it

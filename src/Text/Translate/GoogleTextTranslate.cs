@@ -50,7 +50,6 @@ namespace UiPath.Cognitive.Activities.Text.Translate
             var originLanguage = SourceLanguage.Get(context);
             var targetLanguage = TargetLanguage.Get(context);
 
-            // do the work
             return GoogleTranslateService.Translate(apiKey, text, originLanguage, targetLanguage, cancellationToken);
         }
 
